@@ -103,10 +103,9 @@ namespace UnityEngine {
 	public static class Physics {
 		/// <summary>Hits the first object whose collider, a unit square at its position, holds the ray's origin.</summary>
 		public static bool Raycast (Ray ray, out RaycastHit hit, float maxDistance) {
-			GameObject o = Scene.objects.Find(s => s.GetComponent<Collider>() != null
-				&& Math.Abs(s.position.x - ray.origin.x) < 0.5f && Math.Abs(s.position.y - ray.origin.y) < 0.5f);
-			hit = new RaycastHit { collider = o == null ? null : o.GetComponent<Collider>() };
-			return o != null;
+			hit = new RaycastHit { collider = Scene.objects.Select(o => o.GetComponent<Collider>()).FirstOrDefault(c => c != null
+				&& Math.Abs(c.gameObject.position.x - ray.origin.x) < 0.5f && Math.Abs(c.gameObject.position.y - ray.origin.y) < 0.5f) };
+			return hit.collider != null;
 		}
 	}
 
