@@ -98,7 +98,7 @@ public class LdDuck : MonoBehaviour {
 					DuckPos.setZeroPosition(0,i-1);
 					leftTime = 1;
 					i = 0;
-					audio.PlayOneShot(clip);
+					AudioSource.PlayClipAtPoint(clip, transform.position);
 				}
 				// A miss also raises the left-side miss count and, if funnyDog is set, starts the
 				// left run-off animation.

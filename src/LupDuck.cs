@@ -88,7 +88,7 @@ public class LupDuck : MonoBehaviour {
 			DuckPos.setZeroPosition(1,i-1);
 			leftTime = 1;
 			i = 0;
-			audio.PlayOneShot(clip);
+			AudioSource.PlayClipAtPoint(clip, transform.position);
 		}
 		// A miss on this left chute triggers RunDuckL and raises flyDuckL.
 		if(leftTime <= 0 && i == 5 && Game.pause == false && Men.menPosition != 2 ){

@@ -49,9 +49,8 @@ public class Men : MonoBehaviour {
 			// Chute buttons work only while a round is running and not paused.
 			if (Game.endGame == false && Input.GetMouseButtonDown(0)&& Game.pause == false && Game.state != 0){
 				Ray  screenRay  = Camera.main.ScreenPointToRay(Input.mousePosition);
-				Physics.Raycast(screenRay, out hit, Mathf.Infinity) ;
-				// If the ray hits nothing, hit keeps its previous value, so the tag tested here
-				// can come from an earlier tap.
+				// A tap that hits no collider moves nothing.
+				if (Physics.Raycast(screenRay, out hit, Mathf.Infinity)){
 				if ( hit.collider.gameObject.tag == "LD")
 				{
 					// Only one catcher pose is visible at a time: everything is hidden first, then
@@ -86,12 +85,13 @@ public class Men : MonoBehaviour {
 					menPosition = 4;
 					ButtonRD.renderer.material.mainTexture = Resources.Load("button_red_tap")as Texture;
 				}
+				}
 			}
 			if(Input.GetMouseButtonDown(0)){ 
 				Ray  screenRay  = Camera.main.ScreenPointToRay(Input.mousePosition);
 				Physics.Raycast(screenRay, out hit, Mathf.Infinity) ;
-				// Starting a mode is refused in state 3.
-				if (Game.state != 3){
+				// Starting a mode is refused in state 3, and by a tap that hits no collider.
+				if (Game.state != 3 && hit.collider != null){
 					if ( hit.collider.gameObject.tag == "GameA")
 					{		
 							// endGame stays true while the reset runs, so chute taps are ignored

@@ -85,7 +85,7 @@ public class RdDuck : MonoBehaviour {
 			DuckPos.setZeroPosition(3,i-1);
 			leftTime = 1;
 			i = 0;
-			audio.PlayOneShot(clip);
+			AudioSource.PlayClipAtPoint(clip, transform.position);
 		}
 		// A miss on this right chute triggers RunDuckR and raises flyDuckR.
 		if(leftTime <= 0 && i == 5 && Game.pause == false && Men.menPosition != 4 ){

@@ -85,7 +85,7 @@ public class RupDuck : MonoBehaviour {
 			DuckPos.setZeroPosition(2,i-1);
 			leftTime = 1;
 			i = 0;
-			audio.PlayOneShot(clip);
+			AudioSource.PlayClipAtPoint(clip, transform.position);
 		}
 		// A miss here triggers RunDuckR and raises flyDuckR.
 		if(leftTime <= 0 && i == 5 && Game.pause == false && Men.menPosition != 3 ){

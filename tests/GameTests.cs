@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -74,6 +75,14 @@ public class GameTests {
 		Scene.Step();
 		Assert.Equal("button_red", button.renderer.material.mainTexture.name);
 		Assert.Contains("MenRigth MenGRU |", Program.Run("RU"));
+		TextWriter stderr = Console.Error;
+		StringWriter errors = new StringWriter();
+		Console.SetError(errors);
+		Input.Tap(new Vector3(9, 9, 0));
+		string screen = Program.Run("0.04");
+		Console.SetError(stderr);
+		Assert.Equal("", errors.ToString());
+		Assert.Contains("MenRigth MenGRU |", screen);
 	}
 	
 	[Fact]

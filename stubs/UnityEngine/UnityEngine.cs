@@ -48,6 +48,7 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public AudioSource audio { get { return gameObject.audio; } }
 		public GUIText guiText { get { return gameObject.GetComponent<GUIText>(); } }
+		public Transform transform { get { return new Transform { gameObject = gameObject }; } }
 	}
 
 	public class MonoBehaviour : Component {
@@ -73,10 +74,17 @@ namespace UnityEngine {
 
 	public class AudioSource : Component {
 		public AudioClip clip;
-		/// <summary>Every clip played, in order, for the host to show; the host empties it.</summary>
+		/// <summary>Every clip heard, in order, for the host to show; the host empties it. A sound whose object is destroyed in the frame it starts is cut off unheard.</summary>
 		public static List<AudioClip> played = new List<AudioClip>();
-		public void Play () { played.Add(clip); }
-		public void PlayOneShot (AudioClip clip) { played.Add(clip); }
+		internal static List<(GameObject source, AudioClip clip)> starting = new List<(GameObject source, AudioClip clip)>();
+		public void Play () { starting.Add((gameObject, clip)); }
+		public void PlayOneShot (AudioClip clip) { starting.Add((gameObject, clip)); }
+		/// <summary>Plays from an object of its own, so the sound outlives its caller.</summary>
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) { starting.Add((null, clip)); }
+	}
+
+	public class Transform : Component {
+		public Vector3 position { get { return gameObject.position; } }
 	}
 
 	public class Collider : Component { }
@@ -162,6 +170,8 @@ namespace UnityEngine {
 			Input.NextFrame();
 			Call("FixedUpdate");
 			Call("Update");
+			AudioSource.played.AddRange(AudioSource.starting.Where(s => !doomed.Contains(s.source)).Select(s => s.clip));
+			AudioSource.starting.Clear();
 			foreach (Object o in doomed) objects.Remove(o as GameObject);
 			doomed.Clear();
 		}
