@@ -118,7 +118,7 @@ public class LdDuck : MonoBehaviour {
 				// At three misses every duck clears its own chute sprites and destroys itself,
 				// which ends the round.
 				if (Game.flyDucks == 3) { 
-				allEnable();
+				allDisable();
 				DuckPos.RemoveList(gameObject);
 				Destroy(gameObject);
 						leftTime = 1;
@@ -133,7 +133,7 @@ public class LdDuck : MonoBehaviour {
 		LdDuck4 =  GameObject.Find ("GusLD4");
 		LdDuck5 =  GameObject.Find ("GusLD5");
 	}
-	void allEnable(){
+	void allDisable(){
 		LdDuck1.renderer.enabled = false;
 		LdDuck2.renderer.enabled = false;
 		LdDuck3.renderer.enabled = false;

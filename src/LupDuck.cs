@@ -107,7 +107,7 @@ public class LupDuck : MonoBehaviour {
 		// Three misses end the round. All remaining ducks destroy themselves and hide their
 		// sprites.
 		if (Game.flyDucks == 3) { 
-			allEnable();
+			allDisable();
 			DuckPos.RemoveList(gameObject);
 			Destroy(gameObject);
 			leftTime = 1;
@@ -122,7 +122,7 @@ public class LupDuck : MonoBehaviour {
 		LuDuck4 =  GameObject.Find ("GusLU4");
 		LuDuck5 =  GameObject.Find ("GusLU5");
 	}
-	void allEnable(){
+	void allDisable(){
 		LuDuck1.renderer.enabled = false;
 		LuDuck2.renderer.enabled = false;
 		LuDuck3.renderer.enabled = false;

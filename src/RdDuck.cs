@@ -103,7 +103,7 @@ public class RdDuck : MonoBehaviour {
 		}
 		// Three misses end the round. Each duck hides its sprites and destroys itself.
 		if (Game.flyDucks == 3) { 
-			allEnable();
+			allDisable();
 			DuckPos.RemoveList(gameObject);
 			Destroy(gameObject);
 			leftTime = 1;
@@ -118,7 +118,7 @@ public class RdDuck : MonoBehaviour {
 		RdDuck4 =  GameObject.Find ("GusRD4");
 		RdDuck5 =  GameObject.Find ("GusRD5");
 	}
-	void allEnable(){
+	void allDisable(){
 		RdDuck1.renderer.enabled = false;
 		RdDuck2.renderer.enabled = false;
 		RdDuck3.renderer.enabled = false;

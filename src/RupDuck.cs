@@ -103,7 +103,7 @@ public class RupDuck : MonoBehaviour {
 		}
 		// Three misses end the round. Each duck hides its chute sprites and destroys itself.
 		if (Game.flyDucks == 3) { 
-			allEnable();
+			allDisable();
 			DuckPos.RemoveList(gameObject);
 			Destroy(gameObject);
 			leftTime = 1;
@@ -119,7 +119,7 @@ public class RupDuck : MonoBehaviour {
 		RuDuck5 =  GameObject.Find ("GusRU5");
 	}
 	
-	void allEnable(){
+	void allDisable(){
 		RuDuck1.renderer.enabled = false;
 		RuDuck2.renderer.enabled = false;
 		RuDuck3.renderer.enabled = false;
