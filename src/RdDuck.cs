@@ -91,7 +91,7 @@ public class RdDuck : MonoBehaviour {
 		if(leftTime <= 0 && i == 5 && Game.pause == false && Men.menPosition != 4 ){
 		       if (Game.funnyDog){
 		        RunDuckR.go=1;
-		        };
+		        }
 		       Game.flyDucks ++;
 		       Game.flyDuckR ++;
 			RdDuck5.renderer.enabled = false;

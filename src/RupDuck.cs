@@ -91,7 +91,7 @@ public class RupDuck : MonoBehaviour {
 		if(leftTime <= 0 && i == 5 && Game.pause == false && Men.menPosition != 3 ){
 		       if (Game.funnyDog){
 		           RunDuckR.go = 1;
-		        };
+		        }
 		       Game.flyDucks ++;
 		       Game.flyDuckR ++;
 			RuDuck5.renderer.enabled = false;
