@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The jobs, run through the scene as the start program builds it.
+/// The game played through the scene as the start program builds it.
 /// </summary>
 public class GameTests {
 	public GameTests (){
