@@ -46,7 +46,6 @@ namespace UnityEngine {
 
 	public class Component : Object {
 		public GameObject gameObject;
-		public AudioSource audio { get { return gameObject.audio; } }
 		public GUIText guiText { get { return gameObject.GetComponent<GUIText>(); } }
 		public Transform transform { get { return new Transform { gameObject = gameObject }; } }
 	}
@@ -78,7 +77,6 @@ namespace UnityEngine {
 		public static List<AudioClip> played = new List<AudioClip>();
 		internal static List<(GameObject source, AudioClip clip)> starting = new List<(GameObject source, AudioClip clip)>();
 		public void Play () { starting.Add((gameObject, clip)); }
-		public void PlayOneShot (AudioClip clip) { starting.Add((gameObject, clip)); }
 		/// <summary>Plays from an object of its own, so the sound outlives its caller.</summary>
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) { starting.Add((null, clip)); }
 	}
